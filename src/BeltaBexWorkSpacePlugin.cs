@@ -61,7 +61,7 @@ namespace BeltaBex.Client
 
             // Positions 0 to 2 match the three rectangles above, left to right.
             ViewAndLayoutItem.InsertViewItemPlugin(0, new BeltaBexViewItemPlugin(), new Dictionary<string, string>());
-            ViewAndLayoutItem.InsertViewItemPlugin(1, new BeltaBexLiveViewItemPlugin(), new Dictionary<string, string>());
+            ViewAndLayoutItem.InsertViewItemPlugin(1, new BeltaBexWorkSpaceViewItemPlugin(), new Dictionary<string, string>());
             ViewAndLayoutItem.InsertViewItemPlugin(2, new BeltaBexAttrViewItemPlugin(), new Dictionary<string, string>());
 
         }
