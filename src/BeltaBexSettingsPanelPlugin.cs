@@ -57,6 +57,7 @@ namespace BeltaBex.Client
             if (BeltaBex.Background.BeltaBexBackgroundPlugin._lstSelectInfo.Count > 0)
             {
                 FQID fqid = BeltaBex.Background.BeltaBexBackgroundPlugin._lstSelectInfo[0]._selectCamera.FQID;
+                EnvironmentManager.Instance.SendMessage(new VideoOS.Platform.Messaging.Message(VideoOS.Platform.Messaging.MessageId.Control.DriverCommand, driverCommand), fqid);
             }
         }
 

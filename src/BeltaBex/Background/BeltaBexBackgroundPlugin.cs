@@ -299,6 +299,8 @@ namespace BeltaBex.Background
         {
             if (eventObject != null)
                 return;
+            _alarmClientManager = new AlarmClientManager();
+            eventObject = _messageCommunication.RegisterCommunicationFilter(NewEventMessageHandler, new MessageIdFilter(MessageId.Server.NewEventsIndication));
         }
         void unSubscribeEvents()
         {
