@@ -45,9 +45,11 @@ namespace VideoOS.Platform.Live
             _thread.Start();
         }
 
+        /// <summary>Returns once the source's thread has ended.</summary>
         public void Close()
         {
             _stop = true;
+            _thread.Join();
         }
 
         private void Run(HashSet<string> seen)
