@@ -49,7 +49,7 @@ namespace SmartClient
             definition.BackgroundPlugins.ForEach(p => Console.WriteLine("background plug-in: " + p.Name));
             definition.ViewItemPlugins.ForEach(p => Console.WriteLine("view item plug-in: " + p.Name));
             definition.WorkSpacePlugins.ForEach(p => Console.WriteLine("workspace: " + p.Name));
-            definition.ViewLayouts.ForEach(l => Console.WriteLine("view layout: " + l.DisplayName + ", " + l.Rectangles.Length + " panes"));
+            definition.ViewLayouts.ForEach(l => Console.WriteLine("view layout: " + l.DisplayName + ", panes " + string.Join(" ", l.Rectangles)));
             try
             {
                 definition.SettingsPanelPlugins.ForEach(p => Console.WriteLine("settings panel: " + p.Title));

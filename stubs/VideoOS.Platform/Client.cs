@@ -23,10 +23,7 @@ namespace VideoOS.Platform.Client
     {
         protected ViewItemManager(string name)
         {
-            Name = name;
         }
-
-        public string Name { get; }
 
         public virtual ViewItemUserControl GenerateViewItemUserControl()
         {
