@@ -7,6 +7,32 @@ namespace BeltaBex.DeviceMessageXML
     {
         public const string Schema = "http://www.onvif.org/ver10/schema";
     }
+
+    /// <summary>
+    /// The metadata frame's envelope, the same for both kinds of frame; TObject is the kind's
+    /// object.
+    /// </summary>
+    [XmlType(Namespace = Onvif.Schema)]
+    public class MetadataStream<TObject>
+    {
+        public MetadataStreamVideoAnalytics<TObject> VideoAnalytics { get; set; }
+    }
+
+    [XmlType(Namespace = Onvif.Schema)]
+    public class MetadataStreamVideoAnalytics<TObject>
+    {
+        public MetadataStreamVideoAnalyticsFrame<TObject> Frame { get; set; }
+    }
+
+    [XmlType(Namespace = Onvif.Schema)]
+    public class MetadataStreamVideoAnalyticsFrame<TObject>
+    {
+        [XmlAttribute]
+        public DateTime UtcTime { get; set; }
+
+        [XmlElement("Object")]
+        public TObject[] Object { get; set; }
+    }
 }
 
 namespace BeltaBex.DeviceMessageXML.FaceRecognitionDetectionMetadata
@@ -15,26 +41,8 @@ namespace BeltaBex.DeviceMessageXML.FaceRecognitionDetectionMetadata
     /// A face detection frame from the metadata device: one image per detected face.
     /// </summary>
     [XmlRoot(Namespace = Onvif.Schema)]
-    [XmlType(Namespace = Onvif.Schema)]
-    public class MetadataStream
+    public class MetadataStream : MetadataStream<MetadataStreamVideoAnalyticsFrameObject>
     {
-        public MetadataStreamVideoAnalytics VideoAnalytics { get; set; }
-    }
-
-    [XmlType(Namespace = Onvif.Schema)]
-    public class MetadataStreamVideoAnalytics
-    {
-        public MetadataStreamVideoAnalyticsFrame Frame { get; set; }
-    }
-
-    [XmlType(Namespace = Onvif.Schema)]
-    public class MetadataStreamVideoAnalyticsFrame
-    {
-        [XmlAttribute]
-        public DateTime UtcTime { get; set; }
-
-        [XmlElement("Object")]
-        public MetadataStreamVideoAnalyticsFrameObject[] Object { get; set; }
     }
 
     [XmlType(Namespace = Onvif.Schema)]
@@ -69,26 +77,8 @@ namespace BeltaBex.DeviceMessageXML.FaceRecognitionCompareMetadata
     /// photo first and the scene snapshot second, and the matched person's record.
     /// </summary>
     [XmlRoot(Namespace = Onvif.Schema)]
-    [XmlType(Namespace = Onvif.Schema)]
-    public class MetadataStream
+    public class MetadataStream : MetadataStream<MetadataStreamVideoAnalyticsFrameObject>
     {
-        public MetadataStreamVideoAnalytics VideoAnalytics { get; set; }
-    }
-
-    [XmlType(Namespace = Onvif.Schema)]
-    public class MetadataStreamVideoAnalytics
-    {
-        public MetadataStreamVideoAnalyticsFrame Frame { get; set; }
-    }
-
-    [XmlType(Namespace = Onvif.Schema)]
-    public class MetadataStreamVideoAnalyticsFrame
-    {
-        [XmlAttribute]
-        public DateTime UtcTime { get; set; }
-
-        [XmlElement("Object")]
-        public MetadataStreamVideoAnalyticsFrameObject[] Object { get; set; }
     }
 
     [XmlType(Namespace = Onvif.Schema)]
