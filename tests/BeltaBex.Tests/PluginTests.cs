@@ -57,7 +57,7 @@ namespace BeltaBex.Tests
         }
 
         [Fact]
-        public void SelectedCameraShownInAViewerGetsASessionUntilTheViewerClosesOrTheSelectionChanges()
+        public void SelectedCameraShownInAViewerGetsASessionUntilTheViewerClosesTheSelectionChangesOrThePluginCloses()
         {
             using (Host host = new Host())
             {
@@ -87,6 +87,11 @@ namespace BeltaBex.Tests
                 Host.WaitFor(() => received.Count == 2);
                 System.Threading.Thread.Sleep(500);
                 Assert.Equal(2, received.Count);
+
+                host.StopBackground();
+                Host.Drop(metadataB, Frames.Detection(1));
+                System.Threading.Thread.Sleep(500);
+                Assert.Equal(2, received.Count);
             }
         }
 
@@ -103,6 +108,47 @@ namespace BeltaBex.Tests
 
                 host.OpenViewer(camera);
                 Assert.Equal(first, BeltaBexBackgroundPlugin._lstGetMDSession.Single()._selectInfo._selectMetadata);
+
+                // A pending pair goes to the viewer, which keeps its one session from the selection.
+                PluginIntenalData.selectInfo = new ItemInfo();
+                PluginIntenalData.selectInfo.setItem(camera, second);
+                Host.WaitFor(() => PluginIntenalData.selectInfo == null);
+                Assert.Equal(new[] { first, second }, BeltaBexBackgroundPlugin._lstGetMDSession.Select(s => s._selectInfo._selectMetadata));
+            }
+        }
+
+        [Fact]
+        public void ViewersOpenAndCloseWhileSessionsAreHandedOut()
+        {
+            using (Host host = new Host())
+            {
+                Item camera = host.Camera();
+                host.StartBackground();
+                for (int i = 0; i < 50; i++)
+                {
+                    host.OpenViewer(camera);
+                }
+                Exception error = null;
+                System.Threading.Thread worker = new System.Threading.Thread(() =>
+                {
+                    try
+                    {
+                        for (DateTime end = DateTime.Now.AddSeconds(1); DateTime.Now < end;)
+                        {
+                            BeltaBexBackgroundPlugin.StartHandle();
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+                });
+                worker.Start();
+                while (worker.IsAlive)
+                {
+                    ClientControl.Instance.OpenImageViewer(camera.FQID).Close();
+                }
+                Assert.Null(error);
             }
         }
 

@@ -91,7 +91,7 @@ namespace BeltaBex.Background
 
         /// <summary>
         /// The loop notices _stop only after its current sleep, so it ends up to 1000 ms later and
-        /// then unhooks the viewer event on its own thread.
+        /// then stops the sessions and unhooks the viewer event on its own thread.
         /// </summary>
         public override void Close()
         {
@@ -128,37 +128,42 @@ namespace BeltaBex.Background
                 // sessions again.
                 if (_bNeedUpdateFQID)
                 {
-                    StopHandle();
-                   // A null or empty selection leaves nothing running, because StopHandle has
-                   // already cleared everything.
-                   _selectedFQID = _selectedFQIDNeedUpdate;                  
-                    int getMDCount = 0;
-                    if (_selectedFQID != null && _selectedFQID.LongLength>0)
+                    // Under the viewer list's lock, so viewers opening or closing on the UI thread
+                    // never see the pairs and sessions half rebuilt.
+                    lock (_activeImageViewerAddOns)
                     {
-                        foreach(FQID fqid in _selectedFQID)
+                        StopHandle();
+                       // A null or empty selection leaves nothing running, because StopHandle has
+                       // already cleared everything.
+                       _selectedFQID = _selectedFQIDNeedUpdate;                  
+                        int getMDCount = 0;
+                        if (_selectedFQID != null && _selectedFQID.LongLength>0)
                         {
-                            // Only related items of Kind.Metadata are kept. A camera with two
-                            // metadata devices yields two ItemInfo entries.
-                            List<Item> lstMD = Configuration.Instance.GetItem(fqid).GetRelated();
-                            if (lstMD != null && lstMD.Count>0)
+                            foreach(FQID fqid in _selectedFQID)
                             {
-                                foreach(Item item in lstMD)
+                                // Only related items of Kind.Metadata are kept. A camera with two
+                                // metadata devices yields two ItemInfo entries.
+                                List<Item> lstMD = Configuration.Instance.GetItem(fqid).GetRelated();
+                                if (lstMD != null && lstMD.Count>0)
                                 {
-                                     if(item.FQID.Kind == Kind.Metadata)
+                                    foreach(Item item in lstMD)
                                     {
-                                        ItemInfo info = new ItemInfo();
-                                        info.setItem(Configuration.Instance.GetItem(fqid), item);
-                                        _lstSelectInfo.Add(info);
-                                        getMDCount++;
+                                         if(item.FQID.Kind == Kind.Metadata)
+                                        {
+                                            ItemInfo info = new ItemInfo();
+                                            info.setItem(Configuration.Instance.GetItem(fqid), item);
+                                            _lstSelectInfo.Add(info);
+                                            getMDCount++;
+                                        }
                                     }
                                 }
                             }
-                        }
-                        // If no metadata item was found, _bStartGetMetadata stays false and new
-                        // viewers start no sessions.
-                        if (getMDCount > 0)
-                        {
-                            StartHandle();
+                            // If no metadata item was found, _bStartGetMetadata stays false and new
+                            // viewers start no sessions.
+                            if (getMDCount > 0)
+                            {
+                                StartHandle();
+                            }
                         }
                     }
                     _bNeedUpdateFQID = false;
@@ -173,6 +178,7 @@ namespace BeltaBex.Background
             }
             while (!_stop);
 
+            StopHandle();
             ClientControl.Instance.NewImageViewerControlEvent -= new ClientControl.NewImageViewerControlHandler(NewImageViewerControlEvent);
 
             EnvironmentManager.Instance.Log(false, "BeltaBex background thread", "Now stopping...");
@@ -188,29 +194,29 @@ namespace BeltaBex.Background
             {
                 imageViewerAddOn.CloseEvent += new EventHandler(ImageViewerAddOn_CloseEvent);
                 _activeImageViewerAddOns.Add(imageViewerAddOn);
-            }
-            if(!_bStartGetMetadata)
-            {
-                return;
-            }
-            // The pending selectInfo is given to this viewer whatever camera it shows.
-            if(PluginIntenalData.selectInfo!=null)
-            {
-                GetMetadataSession session = new GetMetadataSession(PluginIntenalData.selectInfo, imageViewerAddOn);
-                _lstGetMDSession.Add(session);
-                session.StartGetMetadata();
-                PluginIntenalData.selectInfo = null;
-            }
-            foreach(ItemInfo info in _lstSelectInfo)
-            {
-                // Matching uses ObjectId only. A null FQID or Guid.Empty never matches, and break
-                // limits this to one session per viewer.
-                if (imageViewerAddOn.CameraFQID != null && imageViewerAddOn.CameraFQID.ObjectId != Guid.Empty && info._selectCamera.FQID != null && imageViewerAddOn.CameraFQID.ObjectId == info._selectCamera.FQID.ObjectId)
+                if(!_bStartGetMetadata)
                 {
-                    GetMetadataSession session = new GetMetadataSession(info, imageViewerAddOn);
+                    return;
+                }
+                // The pending selectInfo is given to this viewer whatever camera it shows.
+                if(PluginIntenalData.selectInfo!=null)
+                {
+                    GetMetadataSession session = new GetMetadataSession(PluginIntenalData.selectInfo, imageViewerAddOn);
                     _lstGetMDSession.Add(session);
                     session.StartGetMetadata();
-                    break;
+                    PluginIntenalData.selectInfo = null;
+                }
+                foreach(ItemInfo info in _lstSelectInfo)
+                {
+                    // Matching uses ObjectId only. A null FQID or Guid.Empty never matches, and break
+                    // limits this to one session per viewer.
+                    if (imageViewerAddOn.CameraFQID != null && imageViewerAddOn.CameraFQID.ObjectId != Guid.Empty && info._selectCamera.FQID != null && imageViewerAddOn.CameraFQID.ObjectId == info._selectCamera.FQID.ObjectId)
+                    {
+                        GetMetadataSession session = new GetMetadataSession(info, imageViewerAddOn);
+                        _lstGetMDSession.Add(session);
+                        session.StartGetMetadata();
+                        break;
+                    }
                 }
             }
         }
@@ -224,13 +230,16 @@ namespace BeltaBex.Background
             ImageViewerAddOn imageViewerAddOn = sender as ImageViewerAddOn;
             if (imageViewerAddOn != null)
             {
-                foreach (GetMetadataSession session in _lstGetMDSession)
+                lock (_activeImageViewerAddOns)
                 {
-                    if (imageViewerAddOn.CameraFQID != null && imageViewerAddOn.CameraFQID.ObjectId != Guid.Empty &&
-                        session._selectInfo._selectCamera.FQID != null &&
-                        imageViewerAddOn.CameraFQID.ObjectId == session._selectInfo._selectCamera.FQID.ObjectId && imageViewerAddOn == session._activeImageViewerAddOn)
+                    foreach (GetMetadataSession session in _lstGetMDSession)
                     {
-                        session.StopGetMetadata();
+                        if (imageViewerAddOn.CameraFQID != null && imageViewerAddOn.CameraFQID.ObjectId != Guid.Empty &&
+                            session._selectInfo._selectCamera.FQID != null &&
+                            imageViewerAddOn.CameraFQID.ObjectId == session._selectInfo._selectCamera.FQID.ObjectId && imageViewerAddOn == session._activeImageViewerAddOn)
+                        {
+                            session.StopGetMetadata();
+                        }
                     }
                 }
                 // Removing a newly built delegate works because delegates compare equal by target
@@ -248,35 +257,38 @@ namespace BeltaBex.Background
         }
         /// <summary>
         /// Each viewer gets at most one session from _lstSelectInfo, taken from the first matching
-        /// entry, even when its camera has several metadata devices.
+        /// entry, even when its camera has several metadata devices or already has that session.
         /// </summary>
         public static void StartHandle()
         {
-            _bStartGetMetadata = true;
-            foreach (ImageViewerAddOn imageViewerAddOn in _activeImageViewerAddOns)
+            lock (_activeImageViewerAddOns)
             {
-                bool bStart = true;
-                foreach (ItemInfo info in _lstSelectInfo)
+                _bStartGetMetadata = true;
+                foreach (ImageViewerAddOn imageViewerAddOn in _activeImageViewerAddOns)
                 {
-                    if (imageViewerAddOn.CameraFQID != null && imageViewerAddOn.CameraFQID.ObjectId != Guid.Empty && info._selectCamera.FQID != null && imageViewerAddOn.CameraFQID.ObjectId == info._selectCamera.FQID.ObjectId)
+                    bool bStart = !_lstGetMDSession.Exists(s => s._activeImageViewerAddOn == imageViewerAddOn && _lstSelectInfo.Contains(s._selectInfo));
+                    foreach (ItemInfo info in _lstSelectInfo)
                     {
-                        if (bStart)
+                        if (imageViewerAddOn.CameraFQID != null && imageViewerAddOn.CameraFQID.ObjectId != Guid.Empty && info._selectCamera.FQID != null && imageViewerAddOn.CameraFQID.ObjectId == info._selectCamera.FQID.ObjectId)
                         {
-                            GetMetadataSession session = new GetMetadataSession(info, imageViewerAddOn);
-                            _lstGetMDSession.Add(session);
-                            session.StartGetMetadata();
-                            bStart = false;
-                        }                       
+                            if (bStart)
+                            {
+                                GetMetadataSession session = new GetMetadataSession(info, imageViewerAddOn);
+                                _lstGetMDSession.Add(session);
+                                session.StartGetMetadata();
+                                bStart = false;
+                            }                       
+                        }
                     }
-                }
-                // The pending selectInfo goes to the first viewer in list order and is nulled, so
-                // later viewers don't receive it.
-                if (PluginIntenalData.selectInfo != null)
-                {
-                    GetMetadataSession session = new GetMetadataSession(PluginIntenalData.selectInfo, imageViewerAddOn);
-                    _lstGetMDSession.Add(session);
-                    session.StartGetMetadata();
-                    PluginIntenalData.selectInfo = null;
+                    // The pending selectInfo goes to the first viewer in list order and is nulled, so
+                    // later viewers don't receive it.
+                    if (PluginIntenalData.selectInfo != null)
+                    {
+                        GetMetadataSession session = new GetMetadataSession(PluginIntenalData.selectInfo, imageViewerAddOn);
+                        _lstGetMDSession.Add(session);
+                        session.StartGetMetadata();
+                        PluginIntenalData.selectInfo = null;
+                    }
                 }
             }
         }
@@ -285,13 +297,16 @@ namespace BeltaBex.Background
         /// </summary>
         public static void StopHandle()
         {
-            _bStartGetMetadata = false;
-            foreach (GetMetadataSession session in _lstGetMDSession)
+            lock (_activeImageViewerAddOns)
             {
-                session.StopGetMetadata();
+                _bStartGetMetadata = false;
+                foreach (GetMetadataSession session in _lstGetMDSession)
+                {
+                    session.StopGetMetadata();
+                }
+                _lstGetMDSession.Clear();
+                _lstSelectInfo.Clear();
             }
-            _lstGetMDSession.Clear();
-            _lstSelectInfo.Clear();
         }
 
         object eventObject = null;
