@@ -60,5 +60,17 @@ namespace BeltaBex.Client
             timeLbl.Text = attrData.time.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss");
             _attrForm.initData(attrData);
         }
+
+        /// <summary>
+        /// The details dialog is only hidden when it closes, so it goes with the box.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _attrForm.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

@@ -34,6 +34,11 @@ namespace BeltaBex.Client
         /// </summary>
         List<object> _messageRegistrationObjects = new List<object>();
         BeltaBexAttrGroupBox test;
+        /// <summary>
+        /// The last frame recorded in the shared history. Every open panel receives the same frame,
+        /// and only the first to handle it records it.
+        /// </summary>
+        static object _recordedStream;
  
         /// <summary>
         /// Constructor
@@ -117,8 +122,10 @@ namespace BeltaBex.Client
                 return null;
             }
 
+            bool record = metadataStreamInfo != _recordedStream;
+            _recordedStream = metadataStreamInfo;
             // Bad base64, an undecodable image or a missing node skips the rest of the message and
-            // the refresh. Items added before the failure stay in both lists.
+            // the refresh, and is logged. Items added before the failure stay in both lists.
             try
             {
                 foreach (DeviceMessageXML.FaceRecognitionDetectionMetadata.MetadataStreamVideoAnalyticsFrameObject dectect in metadataStreamInfo.VideoAnalytics.Frame.Object)
@@ -143,15 +150,21 @@ namespace BeltaBex.Client
                         time = metadataStreamInfo.VideoAnalytics.Frame.UtcTime,
                     };
                         
-                    // Appended to both lists together so their indexes stay in step.
                     _attrGroupBoxList.Add(new BeltaBexAttrGroupBox(attrData));
-                    PluginIntenalData.FaceRecognitionHistoricalData.faceDetectionData.Add(attrData);
+                    if (record)
+                    {
+                        PluginIntenalData.FaceRecognitionHistoricalData.faceDetectionData.Add(attrData);
+                    }
 
-                    // When the 51st detection arrives, index 0, the oldest, is removed from both
-                    // lists.
-                    if (_attrGroupBoxList.Count > 50)
+                    // When the 51st detection arrives, index 0, the oldest, is removed from each
+                    // list, and its box is disposed.
+                    if (PluginIntenalData.FaceRecognitionHistoricalData.faceDetectionData.Count > 50)
                     {
                         PluginIntenalData.FaceRecognitionHistoricalData.faceDetectionData.RemoveAt(0);
+                    }
+                    if (_attrGroupBoxList.Count > 50)
+                    {
+                        _attrGroupBoxList[0].Dispose();
                         _attrGroupBoxList.RemoveAt(0);
                     }
                 }
@@ -160,7 +173,10 @@ namespace BeltaBex.Client
                 RefreshAttrOverview();
                 
             }
-            catch (Exception) { }
+            catch (Exception e)
+            {
+                EnvironmentManager.Instance.Log(true, "BeltaBex attribute view item", "Detection skipped: " + e.Message);
+            }
             return null;
         }
         /// <summary>

@@ -84,6 +84,10 @@ namespace BeltaBex.Client
             compareNameLbl.Size = new System.Drawing.Size(88, 16);
             compareNameLbl.TabIndex = 1;
             compareNameLbl.Text = "Milestone_AI";
+            ((System.ComponentModel.ISupportInitialize)(this.recognitionPtb)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.databasePtb)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         private void recognitionPtb_Click(object sender, EventArgs e)
@@ -97,6 +101,18 @@ namespace BeltaBex.Client
             recognitionPtb.Image = attrData.sceneImage;
             databasePtb.Image = attrData.databaseImage;
             _comparDetailsForm.initData(attrData);
+        }
+
+        /// <summary>
+        /// The details dialog is only hidden when it closes, so it goes with the box.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _comparDetailsForm.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

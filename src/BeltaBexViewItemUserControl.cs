@@ -21,6 +21,11 @@ namespace BeltaBex.Client
 
         private DateTime _initTime;
         private bool _isFirst;
+        /// <summary>
+        /// The last frame recorded in the shared history. Every open panel receives the same frame,
+        /// and only the first to handle it records it.
+        /// </summary>
+        private static object _recordedStream;
         public BeltaBexViewItemUserControl()
         {
             InitializeComponent();
@@ -101,9 +106,11 @@ namespace BeltaBex.Client
                 return null;
             }
 
+            bool record = ms != _recordedStream;
+            _recordedStream = ms;
             // Any failure, such as bad Base64, a missing image index or unreadable image data,
-            // abandons the rest of the frame and skips the refresh. Objects added before the
-            // failure stay in both lists but are not shown until the next refresh.
+            // abandons the rest of the frame and skips the refresh, and is logged. Objects added
+            // before the failure stay in both lists but are not shown until the next refresh.
             try
             {
                 foreach (DeviceMessageXML.FaceRecognitionCompareMetadata.MetadataStreamVideoAnalyticsFrameObject o in ms.VideoAnalytics.Frame.Object)
@@ -148,12 +155,19 @@ namespace BeltaBex.Client
                     };
                     this._compareOverviewGrbList.Add(new BeltaBexCompareOverviewGroupBox(data));
 
-                    PluginIntenalData.FaceRecognitionHistoricalData.faceCompareData.Add(data);
-                    // This check runs after each add, so neither list goes over 100. Both drop
-                    // their oldest entry together, which keeps them aligned.
+                    if (record)
+                    {
+                        PluginIntenalData.FaceRecognitionHistoricalData.faceCompareData.Add(data);
+                    }
+                    // These checks run after each add, so neither list goes over 100. Each drops
+                    // its oldest entry, and the dropped box is disposed.
                     if (this._compareOverviewGrbList.Count > 100)
                     {
+                        this._compareOverviewGrbList[0].Dispose();
                         this._compareOverviewGrbList.RemoveAt(0);
+                    }
+                    if (PluginIntenalData.FaceRecognitionHistoricalData.faceCompareData.Count > 100)
+                    {
                         PluginIntenalData.FaceRecognitionHistoricalData.faceCompareData.RemoveAt(0);
                     }
                 }
@@ -161,8 +175,9 @@ namespace BeltaBex.Client
                 RefreshAttrOverview();
                
             }
-            catch (Exception)
-            { 
+            catch (Exception e)
+            {
+                EnvironmentManager.Instance.Log(true, "BeltaBex compare view item", "Match skipped: " + e.Message);
             }
 
             return null;

@@ -52,6 +52,7 @@ namespace BeltaBex.Tests
                 PluginIntenalData.FaceRecognitionCompareData data = History.faceCompareData.Single();
                 Assert.Equal(Frames.SceneColor, ((Bitmap)Host.Picture(box, "recognitionPtb")).GetPixel(1, 1));
                 Assert.Equal(Frames.EnrolledColor, ((Bitmap)Host.Picture(box, "databasePtb")).GetPixel(1, 1));
+                Assert.Equal(box.DisplayRectangle.Right, box.Controls.Find("databasePtb", false).Single().Right);
 
                 BeltaBexCompareDetailsForm form = new BeltaBexCompareDetailsForm();
                 form.initData(data);
@@ -63,26 +64,33 @@ namespace BeltaBex.Tests
         }
 
         [Fact]
-        public void PanelsKeepTheNewestFiftyDetectionsAndHundredMatches()
+        public void PanelsKeepTheNewestFiftyDetectionsAndHundredMatchesAndDisposeTheDroppedBoxes()
         {
             using (Host host = new Host())
             {
                 ViewItemUserControl attrPanel = host.AttrPanel(), comparePanel = host.ComparePanel();
-                Host.Send(BeltaBexDefinition.FaceRecognitionDetectionData, Frames.Parse<Detection>(Frames.Detection(51)));
-                Host.Send(BeltaBexDefinition.FaceRecognitionCompareData, Frames.Parse<Compare>(Frames.Compare(101)));
+                Host.Send(BeltaBexDefinition.FaceRecognitionDetectionData, Frames.Parse<Detection>(Frames.Detection(50)));
+                Host.Send(BeltaBexDefinition.FaceRecognitionCompareData, Frames.Parse<Compare>(Frames.Compare(100)));
+                System.Windows.Forms.Control oldestDetection = attrPanel.Controls[0], oldestMatch = comparePanel.Controls[0];
+                Host.Send(BeltaBexDefinition.FaceRecognitionDetectionData, Frames.Parse<Detection>(Frames.Detection(1)));
+                Host.Send(BeltaBexDefinition.FaceRecognitionCompareData, Frames.Parse<Compare>(Frames.Compare(1)));
 
                 Assert.Equal(50, attrPanel.Controls.Count);
-                Assert.Equal(Enumerable.Range(1, 50), History.faceDetectionData.Select(d => d.age));
+                Assert.Equal(Enumerable.Range(1, 49).Append(0), History.faceDetectionData.Select(d => d.age));
                 Assert.Equal(100, comparePanel.Controls.Count);
-                Assert.Equal(Enumerable.Range(1, 100), History.faceCompareData.Select(d => d.age));
+                Assert.Equal(Enumerable.Range(1, 99).Append(0), History.faceCompareData.Select(d => d.age));
+                Assert.True(oldestDetection.IsDisposed);
+                Assert.True(oldestMatch.IsDisposed);
             }
         }
 
         [Fact]
-        public void APanelOpenedLaterShowsTheHistory()
+        public void APanelOpenedLaterShowsTheHistoryRecordedOnceByThePanelsOpen()
         {
             using (Host host = new Host())
             {
+                host.AttrPanel(false);
+                host.ComparePanel(false);
                 host.AttrPanel();
                 host.ComparePanel();
                 Host.Send(BeltaBexDefinition.FaceRecognitionDetectionData, Frames.Parse<Detection>(Frames.Detection(2)));
