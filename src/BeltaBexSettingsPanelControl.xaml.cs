@@ -33,7 +33,7 @@ namespace BeltaBex.Client
         public void InitItemPick()
         {
             _itemPick = new ItemPickerUserControl();
-            ClientControl.Instance.RegisterUIControlForAutoTheming(this);
+            ClientControl.Instance.RegisterUIControlForAutoTheming(_itemPick);
 
             _itemPick.Init();
 

@@ -27,13 +27,17 @@ namespace BeltaBex.Client
 
         public override void Init()
         {
-            // The registration is stored but Close never unregisters it, so the receiver can
-            // outlive the control.
+            // The registration is stored so Close can unregister it.
             _messageRegistrationObjects.Add(VideoOS.Platform.EnvironmentManager.Instance.RegisterReceiver(SearchPeopleCountReceiver, new VideoOS.Platform.Messaging.MessageIdFilter(BeltaBexDefinition.FaceRecognitionCompareData)));
 
         }
         public override void Close()
         {
+            foreach (object obj in _messageRegistrationObjects)
+            {
+                VideoOS.Platform.EnvironmentManager.Instance.UnRegisterReceiver(obj);
+            }
+            _messageRegistrationObjects.Clear();
         }
 
         public override bool ShowToolbar
@@ -83,7 +87,7 @@ namespace BeltaBex.Client
             }
             catch (Exception e)
             {
-
+                VideoOS.Platform.EnvironmentManager.Instance.Log(true, "BeltaBex people count view item", "Chart not updated: " + e.Message);
             }
             return null;
 
