@@ -90,7 +90,6 @@ namespace BeltaBex.Tests
             using (Host host = new Host())
             {
                 host.AttrPanel(false);
-                host.ComparePanel(false);
                 host.AttrPanel();
                 host.ComparePanel();
                 Host.Send(BeltaBexDefinition.FaceRecognitionDetectionData, Frames.Parse<Detection>(Frames.Detection(2)));

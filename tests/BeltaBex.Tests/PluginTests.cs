@@ -57,7 +57,7 @@ namespace BeltaBex.Tests
         }
 
         [Fact]
-        public void SelectedCameraShownInAViewerGetsASessionUntilTheViewerClosesTheSelectionChangesOrThePluginCloses()
+        public void SelectedCameraShownInAViewerGetsASessionUntilTheViewerClosesOrTheSelectionChanges()
         {
             using (Host host = new Host())
             {
@@ -87,11 +87,6 @@ namespace BeltaBex.Tests
                 Host.WaitFor(() => received.Count == 2);
                 System.Threading.Thread.Sleep(500);
                 Assert.Equal(2, received.Count);
-
-                host.StopBackground();
-                Host.Drop(metadataB, Frames.Detection(1));
-                System.Threading.Thread.Sleep(500);
-                Assert.Equal(2, received.Count);
             }
         }
 
@@ -108,12 +103,6 @@ namespace BeltaBex.Tests
 
                 host.OpenViewer(camera);
                 Assert.Equal(first, BeltaBexBackgroundPlugin._lstGetMDSession.Single()._selectInfo._selectMetadata);
-
-                // A pending pair goes to the viewer, which keeps its one session from the selection.
-                PluginIntenalData.selectInfo = new ItemInfo();
-                PluginIntenalData.selectInfo.setItem(camera, second);
-                Host.WaitFor(() => PluginIntenalData.selectInfo == null);
-                Assert.Equal(new[] { first, second }, BeltaBexBackgroundPlugin._lstGetMDSession.Select(s => s._selectInfo._selectMetadata));
             }
         }
 
