@@ -32,7 +32,7 @@ namespace BeltaBex.Client
         /// <summary>
         /// Boolean attributes are shown as Yes or No.
         /// </summary>
-        public void initData(PluginIntenalData.FaceRecognitionDetectionData _attrData)
+        public void initData(PluginInternalData.FaceRecognitionDetectionData _attrData)
         {
             this.ageValLbl.Text = _attrData.age.ToString();
             this.beardValLbl.Text = _attrData.beard ? "Yes" : "No";

@@ -12,13 +12,13 @@ namespace BeltaBex.Client
         private PictureBox attrPtb;
         private Label timeLbl;
         BeltaBexAttrForm _attrForm;
-        PluginIntenalData.FaceRecognitionDetectionData attrData;
+        PluginInternalData.FaceRecognitionDetectionData attrData;
 
         /// <summary>
         /// The data is only stored here; the picture and dialog stay empty until initData is
         /// called.
         /// </summary>
-        public BeltaBexAttrGroupBox(PluginIntenalData.FaceRecognitionDetectionData data)
+        public BeltaBexAttrGroupBox(PluginInternalData.FaceRecognitionDetectionData data)
         {
             InitializeComponent();
             _attrForm = new BeltaBexAttrForm();

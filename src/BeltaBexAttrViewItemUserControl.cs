@@ -14,13 +14,13 @@ using System.Drawing.Imaging;
 using VideoOS.Platform.Live;
 using VideoOS.Platform.Metadata;
 using System.Windows.Automation.Peers;
-using static BeltaBex.Client.PluginIntenalData;
+using static BeltaBex.Client.PluginInternalData;
 
 namespace BeltaBex.Client
 {
 	/// <summary>
 	/// Scrolling panel with one group box per detection, oldest at the top and capped at 50. The
-	/// shared history in PluginIntenalData outlives Close and is reloaded by Init.
+	/// shared history in PluginInternalData outlives Close and is reloaded by Init.
 	/// </summary>
 	public class BeltaBexAttrViewItemUserControl : ViewItemUserControl
 	{
@@ -153,14 +153,14 @@ namespace BeltaBex.Client
                     _attrGroupBoxList.Add(new BeltaBexAttrGroupBox(attrData));
                     if (record)
                     {
-                        PluginIntenalData.FaceRecognitionHistoricalData.faceDetectionData.Add(attrData);
+                        PluginInternalData.FaceRecognitionHistoricalData.faceDetectionData.Add(attrData);
                     }
 
                     // When the 51st detection arrives, index 0, the oldest, is removed from each
                     // list, and its box is disposed.
-                    if (PluginIntenalData.FaceRecognitionHistoricalData.faceDetectionData.Count > 50)
+                    if (PluginInternalData.FaceRecognitionHistoricalData.faceDetectionData.Count > 50)
                     {
-                        PluginIntenalData.FaceRecognitionHistoricalData.faceDetectionData.RemoveAt(0);
+                        PluginInternalData.FaceRecognitionHistoricalData.faceDetectionData.RemoveAt(0);
                     }
                     if (_attrGroupBoxList.Count > 50)
                     {
@@ -185,9 +185,9 @@ namespace BeltaBex.Client
         /// </summary>
         private void initHistoricalData()
         {
-            if (_attrGroupBoxList != null && PluginIntenalData.FaceRecognitionHistoricalData.faceDetectionData != null &&  PluginIntenalData.FaceRecognitionHistoricalData.faceDetectionData.Count > 0)
+            if (_attrGroupBoxList != null && PluginInternalData.FaceRecognitionHistoricalData.faceDetectionData != null &&  PluginInternalData.FaceRecognitionHistoricalData.faceDetectionData.Count > 0)
             {
-                foreach (FaceRecognitionDetectionData data in PluginIntenalData.FaceRecognitionHistoricalData.faceDetectionData)
+                foreach (FaceRecognitionDetectionData data in PluginInternalData.FaceRecognitionHistoricalData.faceDetectionData)
                 {
                     _attrGroupBoxList.Add(new BeltaBexAttrGroupBox(data));
                 }

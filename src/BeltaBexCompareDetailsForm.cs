@@ -16,7 +16,7 @@ namespace BeltaBex.Client
         /// Fills every field from one match record. Times are converted to local time before
         /// formatting, so a UTC time of 08:00 prints as 16:00 on a UTC+8 machine.
         /// </summary>
-        public void initData(PluginIntenalData.FaceRecognitionCompareData data)
+        public void initData(PluginInternalData.FaceRecognitionCompareData data)
         {
             this.ageValLbl.Text = data.age.ToString();
             this.beardValLbl.Text = data.beard ? "Yes" : "No";

@@ -14,13 +14,13 @@ namespace BeltaBex.Client
         private Label compareNameLbl;
         private Label timeLbl;
         BeltaBexCompareDetailsForm _comparDetailsForm;
-        PluginIntenalData.FaceRecognitionCompareData attrData;
+        PluginInternalData.FaceRecognitionCompareData attrData;
 
         /// <summary>
         /// The data is only stored here; the pictures and dialog stay empty until initData is
         /// called.
         /// </summary>
-        public BeltaBexCompareOverviewGroupBox(PluginIntenalData.FaceRecognitionCompareData data)
+        public BeltaBexCompareOverviewGroupBox(PluginInternalData.FaceRecognitionCompareData data)
         {
             InitializeComponent();
             _comparDetailsForm = new BeltaBexCompareDetailsForm();

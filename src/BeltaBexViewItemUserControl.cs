@@ -128,7 +128,7 @@ namespace BeltaBex.Client
                     // Any value other than exactly "False", including null or "false", counts as
                     // true. The similarity gets a percent sign appended, so a confidence of 87
                     // becomes "87%".
-                    PluginIntenalData.FaceRecognitionCompareData data = new PluginIntenalData.FaceRecognitionCompareData()
+                    PluginInternalData.FaceRecognitionCompareData data = new PluginInternalData.FaceRecognitionCompareData()
                     {
                         age = o.Appearance.HumanFace.Age,
                         beard = (o.Appearance.HumanFace.Beard == "False" ? false: true),
@@ -157,7 +157,7 @@ namespace BeltaBex.Client
 
                     if (record)
                     {
-                        PluginIntenalData.FaceRecognitionHistoricalData.faceCompareData.Add(data);
+                        PluginInternalData.FaceRecognitionHistoricalData.faceCompareData.Add(data);
                     }
                     // These checks run after each add, so neither list goes over 100. Each drops
                     // its oldest entry, and the dropped box is disposed.
@@ -166,9 +166,9 @@ namespace BeltaBex.Client
                         this._compareOverviewGrbList[0].Dispose();
                         this._compareOverviewGrbList.RemoveAt(0);
                     }
-                    if (PluginIntenalData.FaceRecognitionHistoricalData.faceCompareData.Count > 100)
+                    if (PluginInternalData.FaceRecognitionHistoricalData.faceCompareData.Count > 100)
                     {
-                        PluginIntenalData.FaceRecognitionHistoricalData.faceCompareData.RemoveAt(0);
+                        PluginInternalData.FaceRecognitionHistoricalData.faceCompareData.RemoveAt(0);
                     }
                 }
 
@@ -189,9 +189,9 @@ namespace BeltaBex.Client
         /// </summary>
         private void initHistoricalData()
         {
-            if (this._compareOverviewGrbList != null && PluginIntenalData.FaceRecognitionHistoricalData.faceCompareData != null && PluginIntenalData.FaceRecognitionHistoricalData.faceCompareData.Count > 0)
+            if (this._compareOverviewGrbList != null && PluginInternalData.FaceRecognitionHistoricalData.faceCompareData != null && PluginInternalData.FaceRecognitionHistoricalData.faceCompareData.Count > 0)
             {
-                foreach (PluginIntenalData.FaceRecognitionCompareData data in PluginIntenalData.FaceRecognitionHistoricalData.faceCompareData)
+                foreach (PluginInternalData.FaceRecognitionCompareData data in PluginInternalData.FaceRecognitionHistoricalData.faceCompareData)
                 {
                     this._compareOverviewGrbList.Add(new BeltaBexCompareOverviewGroupBox(data));
                 }

@@ -61,7 +61,7 @@ namespace BeltaBex.Client
         /// </summary>
         private object SearchPeopleCountReceiver(VideoOS.Platform.Messaging.Message message, FQID sender, FQID related)
         {
-            PluginIntenalData.PeopleCountData data = message.Data as PluginIntenalData.PeopleCountData;
+            PluginInternalData.PeopleCountData data = message.Data as PluginInternalData.PeopleCountData;
             if (data == null)
             {
                 return null;

@@ -36,8 +36,8 @@ namespace BeltaBex.Tests
 
         public Host()
         {
-            PluginIntenalData.FaceRecognitionHistoricalData.faceDetectionData.Clear();
-            PluginIntenalData.FaceRecognitionHistoricalData.faceCompareData.Clear();
+            PluginInternalData.FaceRecognitionHistoricalData.faceDetectionData.Clear();
+            PluginInternalData.FaceRecognitionHistoricalData.faceCompareData.Clear();
             Definition.Init();
         }
 

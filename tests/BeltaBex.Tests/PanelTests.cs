@@ -11,7 +11,7 @@ using VideoOS.Platform.Proxy.AlarmClient;
 using Xunit;
 using Compare = BeltaBex.DeviceMessageXML.FaceRecognitionCompareMetadata.MetadataStream;
 using Detection = BeltaBex.DeviceMessageXML.FaceRecognitionDetectionMetadata.MetadataStream;
-using History = BeltaBex.Client.PluginIntenalData.FaceRecognitionHistoricalData;
+using History = BeltaBex.Client.PluginInternalData.FaceRecognitionHistoricalData;
 
 namespace BeltaBex.Tests
 {
@@ -28,7 +28,7 @@ namespace BeltaBex.Tests
                 Host.Send(BeltaBexDefinition.FaceRecognitionDetectionData, Frames.Parse<Detection>(Frames.Detection(1)));
 
                 BeltaBexAttrGroupBox box = Assert.IsType<BeltaBexAttrGroupBox>(panel.Controls.Cast<System.Windows.Forms.Control>().Single());
-                PluginIntenalData.FaceRecognitionDetectionData data = History.faceDetectionData.Single();
+                PluginInternalData.FaceRecognitionDetectionData data = History.faceDetectionData.Single();
                 Assert.Same(data.sceneImage, Host.Picture(box, "attrPtb"));
                 Assert.Equal(Frames.SceneColor, data.sceneImage.GetPixel(1, 1));
 
@@ -49,7 +49,7 @@ namespace BeltaBex.Tests
                 Host.Send(BeltaBexDefinition.FaceRecognitionCompareData, Frames.Parse<Compare>(Frames.Compare(1)));
 
                 BeltaBexCompareOverviewGroupBox box = Assert.IsType<BeltaBexCompareOverviewGroupBox>(panel.Controls.Cast<System.Windows.Forms.Control>().Single());
-                PluginIntenalData.FaceRecognitionCompareData data = History.faceCompareData.Single();
+                PluginInternalData.FaceRecognitionCompareData data = History.faceCompareData.Single();
                 Assert.Equal(Frames.SceneColor, ((Bitmap)Host.Picture(box, "recognitionPtb")).GetPixel(1, 1));
                 Assert.Equal(Frames.EnrolledColor, ((Bitmap)Host.Picture(box, "databasePtb")).GetPixel(1, 1));
                 Assert.Equal(box.DisplayRectangle.Right, box.Controls.Find("databasePtb", false).Single().Right);
@@ -127,8 +127,8 @@ namespace BeltaBex.Tests
                 Host.Send(BeltaBexDefinition.FaceRecognitionDetectionData, Frames.Parse<Detection>(Frames.Detection(1, "False", "false", "")));
                 Host.Send(BeltaBexDefinition.FaceRecognitionCompareData, Frames.Parse<Compare>(Frames.Compare(1, "False", "false", "")));
 
-                PluginIntenalData.FaceRecognitionDetectionData detection = History.faceDetectionData.Single();
-                PluginIntenalData.FaceRecognitionCompareData match = History.faceCompareData.Single();
+                PluginInternalData.FaceRecognitionDetectionData detection = History.faceDetectionData.Single();
+                PluginInternalData.FaceRecognitionCompareData match = History.faceCompareData.Single();
                 Assert.Equal(new[] { false, true, true }, new[] { detection.beard, detection.glasses, detection.mask });
                 Assert.Equal(new[] { false, true, true }, new[] { match.beard, match.glasses, match.mask });
                 Assert.Equal("87%", match.simirality);

@@ -170,7 +170,7 @@ namespace BeltaBex.Background
                 }
                 // A pending selectInfo goes to the first active viewer and is then nulled. With no
                 // viewers open it stays set, and StartHandle is tried again every tick.
-                if(PluginIntenalData.selectInfo!=null)
+                if(PluginInternalData.selectInfo!=null)
                 {
                     StartHandle();
                 }
@@ -199,12 +199,12 @@ namespace BeltaBex.Background
                     return;
                 }
                 // The pending selectInfo is given to this viewer whatever camera it shows.
-                if(PluginIntenalData.selectInfo!=null)
+                if(PluginInternalData.selectInfo!=null)
                 {
-                    GetMetadataSession session = new GetMetadataSession(PluginIntenalData.selectInfo, imageViewerAddOn);
+                    GetMetadataSession session = new GetMetadataSession(PluginInternalData.selectInfo, imageViewerAddOn);
                     _lstGetMDSession.Add(session);
                     session.StartGetMetadata();
-                    PluginIntenalData.selectInfo = null;
+                    PluginInternalData.selectInfo = null;
                 }
                 foreach(ItemInfo info in _lstSelectInfo)
                 {
@@ -282,12 +282,12 @@ namespace BeltaBex.Background
                     }
                     // The pending selectInfo goes to the first viewer in list order and is nulled, so
                     // later viewers don't receive it.
-                    if (PluginIntenalData.selectInfo != null)
+                    if (PluginInternalData.selectInfo != null)
                     {
-                        GetMetadataSession session = new GetMetadataSession(PluginIntenalData.selectInfo, imageViewerAddOn);
+                        GetMetadataSession session = new GetMetadataSession(PluginInternalData.selectInfo, imageViewerAddOn);
                         _lstGetMDSession.Add(session);
                         session.StartGetMetadata();
-                        PluginIntenalData.selectInfo = null;
+                        PluginInternalData.selectInfo = null;
                     }
                 }
             }

@@ -8,7 +8,7 @@ namespace BeltaBex.Client
     /// <summary>
     /// The data the plug-in's parts hand each other.
     /// </summary>
-    public class PluginIntenalData
+    public class PluginInternalData
     {
         /// <summary>
         /// A camera and metadata pair waiting for an image viewer. The background plug-in gives it
