@@ -38,7 +38,7 @@ namespace BeltaBex.Client
             this.provinceValLbl.Text = data.province;
             this.cityValLbl.Text = data.city;
             this.birthdayValLbl.Text = data.birthday.ToLocalTime().ToString("yyyy-MM-dd");
-            this.similarityValLbl.Text = data.simirality;
+            this.similarityValLbl.Text = data.similarity;
 
             // The pictures use the record's own Bitmaps, so whoever disposes those Bitmaps affects
             // this form.

@@ -145,7 +145,7 @@ namespace BeltaBex.Client
                         idType = o.Appearance.HumanFace.CertificateType,
                         name = o.Appearance.HumanFace.Name,
                         province = o.Appearance.HumanFace.Province,
-                        simirality = o.Appearance.HumanFace.Confidence + "%",
+                        similarity = o.Appearance.HumanFace.Confidence + "%",
                         faceDatabaseName = o.Appearance.HumanFace.GroupName,
                         notes = o.Appearance.HumanFace.Comment,
 

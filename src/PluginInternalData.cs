@@ -44,7 +44,7 @@ namespace BeltaBex.Client
             public string idType;
             public string name;
             public string province;
-            public string simirality;
+            public string similarity;
             public string faceDatabaseName;
             public string notes;
             public Bitmap databaseImage;

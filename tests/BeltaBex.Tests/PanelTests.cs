@@ -131,7 +131,7 @@ namespace BeltaBex.Tests
                 PluginInternalData.FaceRecognitionCompareData match = History.faceCompareData.Single();
                 Assert.Equal(new[] { false, true, true }, new[] { detection.beard, detection.glasses, detection.mask });
                 Assert.Equal(new[] { false, true, true }, new[] { match.beard, match.glasses, match.mask });
-                Assert.Equal("87%", match.simirality);
+                Assert.Equal("87%", match.similarity);
             }
         }
 
