@@ -13,8 +13,8 @@ namespace BeltaBex.Client
         private PictureBox databasePtb;
         private Label compareNameLbl;
         private Label timeLbl;
-        BeltaBexCompareDetailsForm _comparDetailsForm;
-        PluginInternalData.FaceRecognitionCompareData attrData;
+        BeltaBexCompareDetailsForm _compareDetailsForm;
+        PluginInternalData.FaceRecognitionCompareData compareData;
 
         /// <summary>
         /// The data is only stored here; the pictures and dialog stay empty until initData is
@@ -23,8 +23,8 @@ namespace BeltaBex.Client
         public BeltaBexCompareOverviewGroupBox(PluginInternalData.FaceRecognitionCompareData data)
         {
             InitializeComponent();
-            _comparDetailsForm = new BeltaBexCompareDetailsForm();
-            attrData = data;
+            _compareDetailsForm = new BeltaBexCompareDetailsForm();
+            compareData = data;
         }
 
         public void InitializeComponent()
@@ -93,14 +93,14 @@ namespace BeltaBex.Client
         private void recognitionPtb_Click(object sender, EventArgs e)
         {
             // Both pictures share this handler, so either one opens the same modal dialog.
-            _comparDetailsForm.ShowDialog();
+            _compareDetailsForm.ShowDialog();
         }
 
         public void initData()
         {
-            recognitionPtb.Image = attrData.sceneImage;
-            databasePtb.Image = attrData.databaseImage;
-            _comparDetailsForm.initData(attrData);
+            recognitionPtb.Image = compareData.sceneImage;
+            databasePtb.Image = compareData.databaseImage;
+            _compareDetailsForm.initData(compareData);
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace BeltaBex.Client
         {
             if (disposing)
             {
-                _comparDetailsForm.Dispose();
+                _compareDetailsForm.Dispose();
             }
             base.Dispose(disposing);
         }
