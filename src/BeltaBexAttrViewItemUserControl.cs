@@ -128,9 +128,9 @@ namespace BeltaBex.Client
             // the refresh, and is logged. Items added before the failure stay in both lists.
             try
             {
-                foreach (DeviceMessageXML.FaceRecognitionDetectionMetadata.MetadataStreamVideoAnalyticsFrameObject dectect in metadataStreamInfo.VideoAnalytics.Frame.Object)
+                foreach (DeviceMessageXML.FaceRecognitionDetectionMetadata.MetadataStreamVideoAnalyticsFrameObject detection in metadataStreamInfo.VideoAnalytics.Frame.Object)
                 {
-                    byte[] imageData = Convert.FromBase64String(dectect.Appearance.ImageDataBase64);
+                    byte[] imageData = Convert.FromBase64String(detection.Appearance.ImageDataBase64);
                     // The stream is left open because a Bitmap built from a stream needs it for
                     // the bitmap's lifetime.
                     MemoryStream stream = new MemoryStream(imageData);
@@ -140,12 +140,12 @@ namespace BeltaBex.Client
                     // true.
                     FaceRecognitionDetectionData attrData = new FaceRecognitionDetectionData()
                     {
-                        age = dectect.Appearance.HumanFace.Age,
-                        beard = dectect.Appearance.HumanFace.Beard == "False" ? false : true,
-                        expression = dectect.Appearance.HumanFace.Emotion,
-                        gender = dectect.Appearance.HumanFace.Gender,
-                        glasses = dectect.Appearance.HumanFace.Glasses  == "False" ? false : true,
-                        mask = dectect.Appearance.HumanFace.Mask == "False" ? false : true,
+                        age = detection.Appearance.HumanFace.Age,
+                        beard = detection.Appearance.HumanFace.Beard == "False" ? false : true,
+                        expression = detection.Appearance.HumanFace.Emotion,
+                        gender = detection.Appearance.HumanFace.Gender,
+                        glasses = detection.Appearance.HumanFace.Glasses  == "False" ? false : true,
+                        mask = detection.Appearance.HumanFace.Mask == "False" ? false : true,
                         sceneImage = bitmap,
                         time = metadataStreamInfo.VideoAnalytics.Frame.UtcTime,
                     };

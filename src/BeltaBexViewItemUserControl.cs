@@ -40,7 +40,7 @@ namespace BeltaBex.Client
             // Loads history before the receiver is registered, so stored matches are shown before
             // live ones arrive.
             initHistoricalData();
-            RefreshAttrOverview();
+            RefreshCompareOverview();
             _initTime = DateTime.Now;
             _isFirst = true;
             _messageRegistrationObjects.Add(EnvironmentManager.Instance.RegisterReceiver(
@@ -72,7 +72,7 @@ namespace BeltaBex.Client
             get { return false; }
         }
 
-        public void RefreshAttrOverview()
+        public void RefreshCompareOverview()
         {
             // Rebuilds the whole list on every call, stacking boxes 175 px apart; the fourth box
             // (i = 3) sits at y = 525.
@@ -100,20 +100,20 @@ namespace BeltaBex.Client
             }
 
             // Messages of any other data type are ignored.
-            DeviceMessageXML.FaceRecognitionCompareMetadata.MetadataStream ms = message.Data as DeviceMessageXML.FaceRecognitionCompareMetadata.MetadataStream;
-            if (ms == null)
+            DeviceMessageXML.FaceRecognitionCompareMetadata.MetadataStream metadataStreamInfo = message.Data as DeviceMessageXML.FaceRecognitionCompareMetadata.MetadataStream;
+            if (metadataStreamInfo == null)
             {
                 return null;
             }
 
-            bool record = ms != _recordedStream;
-            _recordedStream = ms;
+            bool record = metadataStreamInfo != _recordedStream;
+            _recordedStream = metadataStreamInfo;
             // Any failure, such as bad Base64, a missing image index or unreadable image data,
             // abandons the rest of the frame and skips the refresh, and is logged. Objects added
             // before the failure stay in both lists but are not shown until the next refresh.
             try
             {
-                foreach (DeviceMessageXML.FaceRecognitionCompareMetadata.MetadataStreamVideoAnalyticsFrameObject o in ms.VideoAnalytics.Frame.Object)
+                foreach (DeviceMessageXML.FaceRecognitionCompareMetadata.MetadataStreamVideoAnalyticsFrameObject o in metadataStreamInfo.VideoAnalytics.Frame.Object)
                 {
                     // Index 1 holds the scene snapshot and index 0 the enrolled photo.
                     Byte[] bytes1 = Convert.FromBase64String(o.Appearance.ImageDataBase64[1]);
@@ -149,7 +149,7 @@ namespace BeltaBex.Client
                         faceDatabaseName = o.Appearance.HumanFace.GroupName,
                         notes = o.Appearance.HumanFace.Comment,
 
-                        time = ms.VideoAnalytics.Frame.UtcTime,
+                        time = metadataStreamInfo.VideoAnalytics.Frame.UtcTime,
                         sceneImage = sceneBip,
                         databaseImage = databaseBip,
                     };
@@ -172,7 +172,7 @@ namespace BeltaBex.Client
                     }
                 }
 
-                RefreshAttrOverview();
+                RefreshCompareOverview();
                
             }
             catch (Exception e)
