@@ -141,11 +141,11 @@ namespace BeltaBex.Client
                     FaceRecognitionDetectionData attrData = new FaceRecognitionDetectionData()
                     {
                         age = detection.Appearance.HumanFace.Age,
-                        beard = detection.Appearance.HumanFace.Beard == "False" ? false : true,
+                        beard = detection.Appearance.HumanFace.Beard != "False",
                         expression = detection.Appearance.HumanFace.Emotion,
                         gender = detection.Appearance.HumanFace.Gender,
-                        glasses = detection.Appearance.HumanFace.Glasses  == "False" ? false : true,
-                        mask = detection.Appearance.HumanFace.Mask == "False" ? false : true,
+                        glasses = detection.Appearance.HumanFace.Glasses != "False",
+                        mask = detection.Appearance.HumanFace.Mask != "False",
                         sceneImage = bitmap,
                         time = metadataStreamInfo.VideoAnalytics.Frame.UtcTime,
                     };

@@ -131,11 +131,11 @@ namespace BeltaBex.Client
                     PluginInternalData.FaceRecognitionCompareData data = new PluginInternalData.FaceRecognitionCompareData()
                     {
                         age = o.Appearance.HumanFace.Age,
-                        beard = (o.Appearance.HumanFace.Beard == "False" ? false: true),
+                        beard = o.Appearance.HumanFace.Beard != "False",
                         expression = o.Appearance.HumanFace.Emotion,
                         gender = o.Appearance.HumanFace.Gender,
-                        glasses = (o.Appearance.HumanFace.Glasses == "False" ? false : true),
-                        mask = (o.Appearance.HumanFace.Mask == "False" ? false : true),
+                        glasses = o.Appearance.HumanFace.Glasses != "False",
+                        mask = o.Appearance.HumanFace.Mask != "False",
 
                         address = o.Appearance.HumanFace.HomeAddress,
                         birthday = o.Appearance.HumanFace.Birthday,
