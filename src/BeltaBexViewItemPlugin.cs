@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using VideoOS.Platform;
 using System.Windows.Controls;
 using VideoOS.Platform.Client;
@@ -15,9 +14,6 @@ namespace BeltaBex.Client
 
         public BeltaBexViewItemPlugin()
         {
-            Assembly thisExecutingAssembly = Assembly.GetExecutingAssembly();
-            string assemblyName = thisExecutingAssembly.GetName().Name; // Optainin name of the DLL dynamically
-
             // The field is static and shared by all instances, so Icon returns null until a
             // constructor has run.
             _treeNodeImage = Resources.WorkSpaceIcon;
