@@ -35,9 +35,9 @@ namespace BeltaBex.Client
         /// </summary>
         public override void CloseUserControl()
         {
-            var registerEventsUC = _userControl as BeltaBexSettingsPanelControl;
+            var settingsPanelControl = _userControl as BeltaBexSettingsPanelControl;
             // The cast yields null if no control was generated, and this call then throws.
-            registerEventsUC.SelectedOK();
+            settingsPanelControl.SelectedOK();
 
             BeltaBex.Background.BeltaBexBackgroundPlugin.SelectedFQIDNeedUpdate = this.SelectedFQID;
             // The flag is set after the array is assigned so a reader that checks the flag finds
